@@ -281,10 +281,8 @@ namespace SQS_EC2_Demo
 
         private void batch_submit_poll_Tick(object sender, EventArgs e)
         {
-            // Decrements before sending, so a count of 10 sends bodies 00009 down to 00001. The
-            // tick that reaches zero ends the batch. With the minimum of 1, nothing is sent.
-            current_batch_count--;
-
+            // Sends one body a tick, so a count of 10 sends 00010 down to 00001. The tick after
+            // the last one ends the batch.
             if (current_batch_count <= 0)   // processed sufficient messages?
             {
                 SubmitMessage.Enabled = true;
@@ -308,6 +306,7 @@ namespace SQS_EC2_Demo
 
                 sqs.SendMessage(sendMessageRequest);
                 Status.Text = "Processing batch message: " + current_batch_count;
+                current_batch_count--;
             }
             catch (Amazon.SQS.AmazonSQSException sqs_exception) 
             {
