@@ -51,7 +51,8 @@ namespace SQS_EC2_Demo
             Cursor.Current = Cursors.WaitCursor;
 
             // results_poll is enabled only after a successful start and disabled in
-            // stop_connection, so it doubles as the connected flag.
+            // stop_connection, so it doubles as the connected flag. The poll ticks pause it only
+            // while they run, when no click is handled.
             if (results_poll.Enabled)   //  Input connection established?
                 stop_connection();      //  Sign off
             else                        //  Input connection not established.
@@ -181,6 +182,10 @@ namespace SQS_EC2_Demo
 
         private void results_poll_Tick(object sender, EventArgs e)
         {
+            //  Both polls pause for the tick, so a failure's box is not stacked by further ticks.
+            results_poll.Enabled = false;
+            error_poll.Enabled = false;
+
             //  Retrieve an message from the SQS success output queue.
             try 
             {
@@ -221,10 +226,15 @@ namespace SQS_EC2_Demo
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Status.Text = "SQS request failed: " + ex.Message;
             }
+            results_poll.Enabled = true;
+            error_poll.Enabled = true;
         }
 
         private void error_poll_Tick(object sender, EventArgs e)
         {
+            results_poll.Enabled = false;
+            error_poll.Enabled = false;
+
             //  Retrieve an error from the SQS error output queue.
             try 
             {
@@ -263,6 +273,8 @@ namespace SQS_EC2_Demo
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Status.Text = "SQS request failed: " + ex.Message;
             }
+            results_poll.Enabled = true;
+            error_poll.Enabled = true;
         }
 
         private void submit_batch_Click(object sender, EventArgs e)
@@ -310,23 +322,23 @@ namespace SQS_EC2_Demo
             }
             catch (Amazon.SQS.AmazonSQSException sqs_exception) 
             {
-                // Any failed send stops the timer and unlocks the controls, ending the whole
-                // batch.
+                // Any failed send stops the timer, before its box, and unlocks the controls,
+                // ending the whole batch.
+                batch_submit_poll.Enabled = false;
                 process_sqs_error(sqs_exception);
                 SubmitMessage.Enabled = true;
                 submit_batch.Enabled = true;
                 batch_count.Enabled = true;
-                batch_submit_poll.Enabled = false;
                 Status.Text = "Batch process failed:" + sqs_exception.Message;
             }
             catch (Exception ex) 
             {
+                batch_submit_poll.Enabled = false;
                 MessageBox.Show("Generic Error: " + ex.Message, sqsCaption, 
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 SubmitMessage.Enabled = true;
                 submit_batch.Enabled = true;
                 batch_count.Enabled = true;
-                batch_submit_poll.Enabled = false;
                 Status.Text = "Batch process failed: " + ex.Message;
             }
             
@@ -335,7 +347,9 @@ namespace SQS_EC2_Demo
 
         private void ec2_poll_Tick(object sender, EventArgs e)
         {
+            ec2_poll.Enabled = false;   //  No further ticks while a failure's box is open.
             display_ec2_instance();
+            ec2_poll.Enabled = true;
         }
 
         /////////////////////////////////////////////////////////////////////////////////////////

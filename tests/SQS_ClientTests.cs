@@ -23,6 +23,7 @@ namespace SQS_EC2_Demo.Tests
         SQS_Client client = new SQS_Client();
         AmazonSQSClient sqs = new AmazonSQSClient("test-key", "test-secret");
         string prefix = "test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int most_boxes;     //  most MessageBoxes open at once in message_box
 
         public SQS_ClientTests()
         {
@@ -81,6 +82,14 @@ namespace SQS_EC2_Demo.Tests
             Assert.True(control<Button>("SubmitMessage").Enabled);
             Assert.True(control<Button>("submit_batch").Enabled);
             Assert.True(control<NumericUpDown>("batch_count").Enabled);
+
+            //  A failed send ends the batch with one box, though the timer's interval is shorter
+            //  than the time the box stays open.
+            control<TextBox>("request_queue").Text = prefix + "-missing";
+            handle("submit_batch_Click");
+            Assert.StartsWith("General SQS Error: ", message_box(() => handle("batch_submit_poll_Tick")));
+            Assert.Equal(1, most_boxes);
+            Assert.False(control<System.Windows.Forms.Timer>("batch_submit_poll").Enabled);
         }
 
         [Fact]
@@ -196,12 +205,18 @@ namespace SQS_EC2_Demo.Tests
         {
             start();
             SendMessage request = new SendMessage();
-            request.QueueName = prefix + "-results";
             request.MessageBody = "not base64!";
-            sqs.SendMessage(request);
+            //  More failures wait on both queues, and the polls still run while the box is open.
+            for (int n = 0; n < 3; n++)
+                foreach (string queue in new[] { prefix + "-results", prefix + "-errors" })
+                {
+                    request.QueueName = queue;
+                    sqs.SendMessage(request);
+                }
 
             Assert.StartsWith("Generic Error: ", message_box(() => handle("results_poll_Tick")));
             Assert.StartsWith("SQS request failed: ", control<TextBox>("Status").Text);
+            Assert.Equal(1, most_boxes);
         }
 
         /////////////////////////////////////////////////////////////////////////////////////////
@@ -224,22 +239,20 @@ namespace SQS_EC2_Demo.Tests
         }
 
         //  Runs the action and returns the text of the MessageBox it shows, which blocks under
-        //  Mono until a Windows Forms timer closes it.
+        //  Mono until a Windows Forms timer closes it, longer after than the polls' intervals.
         string message_box(Action action)
         {
             string text = null;
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
-            closer.Interval = 50;
+            closer.Interval = 600;
             closer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                List<Form> boxes = Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList();
+                most_boxes = Math.Max(most_boxes, boxes.Count);
+                foreach (Form box in boxes)
                 {
-                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (message != null)
-                    {
-                        text = (string)message.GetValue(form);
-                        form.Close();
-                    }
+                    text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
                 }
             };
             closer.Start();
