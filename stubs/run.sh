@@ -20,12 +20,14 @@ export SQS_SERVICE_URL=http://127.0.0.1:5000
 
 if [ -z "${DISPLAY:-}" ]
 then
-    display=99
-    while [ -e /tmp/.X$display-lock ]; do display=$((display + 1)); done
-    Xvfb :$display -screen 0 1024x768x24 >/dev/null 2>&1 &
+    # Xvfb picks a free display and writes its number once it takes connections.
+    ready=$(mktemp)
+    Xvfb -displayfd 3 -screen 0 1024x768x24 3>"$ready" >/dev/null 2>&1 &
     started+=($!)
-    for _ in $(seq 60); do [ -e /tmp/.X11-unix/X$display ] && break; sleep 0.5; done
-    export DISPLAY=:$display
+    for _ in $(seq 60); do [ -s "$ready" ] && break; sleep 0.5; done
+    [ -s "$ready" ] || { echo "Xvfb did not start" >&2; exit 1; }
+    export DISPLAY=:$(cat "$ready")
+    rm -f "$ready"
 fi
 
 "$@"
