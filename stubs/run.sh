@@ -25,9 +25,10 @@ then
     Xvfb -displayfd 3 -screen 0 1024x768x24 3>"$ready" >/dev/null 2>&1 &
     started+=($!)
     for _ in $(seq 60); do [ -s "$ready" ] && break; sleep 0.5; done
-    [ -s "$ready" ] || { echo "Xvfb did not start" >&2; exit 1; }
-    export DISPLAY=:$(cat "$ready")
+    display=$(cat "$ready")
     rm -f "$ready"
+    [ -n "$display" ] || { echo "Xvfb did not start" >&2; exit 1; }
+    export DISPLAY=:$display
 fi
 
 "$@"
