@@ -369,16 +369,14 @@ namespace SQS_EC2_Demo
                 XmlNamespaceManager nsmgr;
                 XmlDocument response_document = new XmlDocument();
                 EC2Response     response;
-                string write_text;
 
                 // Built per call from the current key boxes. ConfigBox is disabled while
                 // connected, so these match the keys used at launch.
                 ec2 = new EC2Operation(access_key.Text, secret_key.Text);
                 // A null filter asks for all instances, so the loop below must pick out this
                 // client's reservation.
-                response = ec2.DescribeInstances((string)null);
-                write_text = response.Text;
-                response_document.LoadXml(write_text.ToString());
+                response = ec2.DescribeInstances(null);
+                response_document.LoadXml(response.Text);
 
                 nsmgr = new XmlNamespaceManager(response_document.NameTable);
                 // The prefix must map to the namespace the response actually uses. With any other
@@ -518,12 +516,10 @@ namespace SQS_EC2_Demo
                 XmlNamespaceManager nsmgr;
                 XmlDocument response_document = new XmlDocument();
                 EC2Response     response;
-                string write_text;
 
                 ec2 = new EC2Operation(access_key.Text, secret_key.Text);
-                response = ec2.DescribeInstances((string)null);
-                write_text = response.Text;
-                response_document.LoadXml(write_text.ToString());
+                response = ec2.DescribeInstances(null);
+                response_document.LoadXml(response.Text);
 
                 nsmgr = new XmlNamespaceManager(response_document.NameTable);
                 nsmgr.AddNamespace("awsEC2", "http://ec2.amazonaws.com/doc/2007-01-19/");
@@ -598,8 +594,7 @@ namespace SQS_EC2_Demo
         {
             string  encoded_data;
 
-            byte[] bytes = new byte[data.Length];
-            bytes = Encoding.UTF8.GetBytes(data);
+            byte[] bytes = Encoding.UTF8.GetBytes(data);
             encoded_data = Convert.ToBase64String(bytes);
 
             return (encoded_data);
