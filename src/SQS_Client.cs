@@ -252,7 +252,8 @@ namespace SQS_EC2_Demo
 		    DeleteMessage    deleteMessageRequest = new DeleteMessage();
 
                     addItem = new ListViewItem("Input Error");
-                    // SubItems[0] is the item's own text, so only the "Input Error" label is red.
+                    // SubItems[0] is the item's own text. The item's style covers its sub-items, so the
+                    // whole row is red.
                     addItem.SubItems[0].ForeColor = Color.Red;
                     addItem.SubItems.Add(base64Decode(message.Body));
                     Results.Items.Add(addItem);
