@@ -609,15 +609,15 @@ namespace SQS_EC2_Demo
             char[]  chars;
 
             UTF8Encoding utf8 = new UTF8Encoding();
-            Decoder unicode_decoder = utf8.GetDecoder();
+            Decoder utf8_decoder = utf8.GetDecoder();
 
 	    // Throws FormatException on a body that is not Base64; the poll handlers report it through
 	    // their generic catch.
 	    bytes = Convert.FromBase64String(data);
 	    // Sizes the char array from the byte count first, then fills it in one GetChars call.
-	    dataCount = unicode_decoder.GetCharCount(bytes, 0, bytes.Length);
+	    dataCount = utf8_decoder.GetCharCount(bytes, 0, bytes.Length);
 	    chars = new char[dataCount];
-            unicode_decoder.GetChars(bytes, 0, bytes.Length, chars, 0);
+            utf8_decoder.GetChars(bytes, 0, bytes.Length, chars, 0);
 	    decoded_data = new string(chars);
 
             return (decoded_data);
