@@ -239,7 +239,7 @@ namespace SQS_EC2_Demo.Tests
         }
 
         //  Runs the action and returns the text of the MessageBox it shows, which blocks under
-        //  Mono until a Windows Forms timer closes it, longer after than the polls' intervals.
+        //  Mono until a Windows Forms timer closes it, after longer than the polls' intervals.
         string message_box(Action action)
         {
             string text = null;
